@@ -1,0 +1,48 @@
+using jalritra.Lib.MathLib.Core;
+using jalritra.Lib.MathLib.Scalar;
+using jalritra.Lib.MathLib.Scalar.Trigonometry;
+
+namespace jalritra.Lib.MathLib.Complex.Trigonometry
+{
+    /// <summary>
+    /// Hyperbolic cosecant of a complex argument, built as symbolic real and imaginary parts rather
+    /// than as 1/sinh, so both parts stay plain scalar trees.
+    /// </summary>
+    [ParsingObject(ParsingObjectType.Function, 250, Character = "csch")]
+    public class ComplexHypCosekans : SingleComplexToComplexOperator, IComplexExpression
+    {
+        public ComplexHypCosekans(IComplexExpression sub) : base(sub) { }
+
+        public override IScalarExpression Real
+        {
+            get
+            {
+                // Shared denominator sinh²(Re) + sin²(Im). It is zero where sinh of the argument
+                // is zero, e.g. at 0 or iπ, so the division is undefined there.
+                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarHypSinus(sub.Real), new ScalarExpressionValue(2)),
+                    new ScalarRaiseToPower(new ScalarTrigSinus(sub.Imag), new ScalarExpressionValue(2)));
+
+                // Real part: sinh(Re)·cos(Im) over the denominator. With Im = 0 this is sinh x /
+                // sinh² x = 1/sinh x.
+                return new ScalarDivision(
+                    new ScalarMultiplication(new ScalarHypSinus(sub.Real), new ScalarTrigCosinus(sub.Imag)), temp);
+            }
+        }
+
+        public override IScalarExpression Imag
+        {
+            get
+            {
+                // Same denominator as Real. It is rebuilt here because each getter returns an
+                // independent tree.
+                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarHypSinus(sub.Real), new ScalarExpressionValue(2)),
+                    new ScalarRaiseToPower(new ScalarTrigSinus(sub.Imag), new ScalarExpressionValue(2)));
+
+                return new ScalarDivision(
+                    new ScalarNegative(new ScalarMultiplication(new ScalarHypCosinus(sub.Real), new ScalarHypSinus(sub.Imag))), temp);
+            }
+        }
+
+        public string StringExpression { get { return "csch(" + sub.StringExpression + ")"; } }
+    }
+}

@@ -1,0 +1,42 @@
+using jalritra.Lib.MathLib.Parsing;
+
+namespace jalritra.Lib.MathLib.Scalar
+{
+    public interface IExpression
+    {
+        string StringExpression
+        {
+            get;
+        }
+
+        /// <summary>
+        /// The interface declares both IsConstant and IsEntity. The simplifiers call Calculate only
+        /// after IsEntity.
+        /// </summary>
+        bool IsConstant
+        {
+            get;
+        }
+
+        int Priority
+        {
+            get;
+            set;
+        }
+
+        bool IsEntity
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Applies conversions of the given type to the child expressions.
+        /// </summary>
+        void ConvertChilds(ConversionType type);
+
+        /// <summary>
+        /// The conversion maps use this structural equality to match identical subtrees.
+        /// </summary>
+        bool IsEqualTo(IExpression exp);
+    }
+}
