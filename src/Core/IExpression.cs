@@ -1,6 +1,6 @@
 using jalritra.Lib.MathLib.Parsing;
 
-namespace jalritra.Lib.MathLib.Scalar
+namespace jalritra.Lib.MathLib.Core
 {
     public interface IExpression
     {
@@ -32,11 +32,17 @@ namespace jalritra.Lib.MathLib.Scalar
         /// <summary>
         /// Applies conversions of the given type to the child expressions.
         /// </summary>
-        void ConvertChilds(ConversionType type);
+        void ConvertChilds(string type);
 
         /// <summary>
         /// The conversion maps use this structural equality to match identical subtrees.
         /// </summary>
         bool IsEqualTo(IExpression exp);
+
+        /// <summary>
+        /// Adds the variables of this expression to vars; deep also adds those inside each
+        /// variable's own expression.
+        /// </summary>
+        void CollectVariables(VariableManager vars, bool deep);
     }
 }

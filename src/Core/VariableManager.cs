@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Specialized;
+using jalritra.Lib.MathLib.Scalar;
 
-namespace jalritra.Lib.MathLib.Scalar
+namespace jalritra.Lib.MathLib.Core
 {
     public class VariableManager
     {
