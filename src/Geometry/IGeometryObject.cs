@@ -1,5 +1,6 @@
 namespace jalritra.Lib.MathLib.Geometry
 {
+	using jalritra.Lib.MathLib.Core;
 	using jalritra.Lib.MathLib.Parsing;
 	using jalritra.Lib.MathLib.Scalar.Vector;
 	using Scalar;

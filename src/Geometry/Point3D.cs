@@ -53,6 +53,17 @@ namespace jalritra.Lib.MathLib.Geometry
 		
 		// facility for expression generation (parser)
 		public bool IsEntity {get {return false;} }
+
+		// the location converts its own children
+		public void ConvertChilds(string conversionType){ location.ConvertChilds(conversionType); }
+
+		public bool IsEqualTo(Core.IExpression exp)
+		{
+			Point3D other = exp as Point3D;
+			return exp.GetType() == this.GetType() && other.location.IsEqualTo(location);
+		}
+
+		public void CollectVariables(Core.VariableManager vars, bool deep){ location.CollectVariables(vars, deep); }
         #endregion
     }
 }

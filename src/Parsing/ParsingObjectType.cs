@@ -21,6 +21,7 @@ namespace jalritra.Lib.MathLib.Parsing
         Relation = 9,
         Seperator = 10,
         Complex = 11,
-        Object = 12
+        Object = 12,
+        Matrix = 14
     }
 }

@@ -1,3 +1,4 @@
+using jalritra.Lib.MathLib.Core;
 using jalritra.Lib.MathLib.Parsing;
 
 namespace jalritra.Lib.MathLib.Scalar.Matrix

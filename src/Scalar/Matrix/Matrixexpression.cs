@@ -1,4 +1,5 @@
 using System;
+using jalritra.Lib.MathLib.Core;
 
 namespace jalritra.Lib.MathLib.Scalar.Matrix
 {
@@ -169,6 +170,30 @@ namespace jalritra.Lib.MathLib.Scalar.Matrix
 
 		// part of parsing objects
 		public bool IsEntity {get {return false;} }
+
+		// each expression goes through the scalar conversion map
+		public void ConvertChilds(string conversionType)
+		{
+			for ( int k=0;k<data.Length;k++)
+				ScalarConversionMap.Convert(ref data[k], conversionType);
+		}
+
+		public bool IsEqualTo(IExpression exp)
+		{
+			ScalarTopMatrix other = exp as ScalarTopMatrix;
+			if ( exp.GetType() != this.GetType() || other.data.Length != data.Length)
+				return false;
+			for ( int k=0;k<data.Length;k++)
+				if ( !other.data[k].IsEqualTo(data[k]))
+					return false;
+			return true;
+		}
+
+		public void CollectVariables(VariableManager vars, bool deep)
+		{
+			for ( int k=0;k<data.Length;k++)
+				data[k].CollectVariables(vars, deep);
+		}
 		#endregion
 	}
 }

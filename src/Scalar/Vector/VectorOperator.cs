@@ -1,3 +1,5 @@
+using jalritra.Lib.MathLib.Core;
+
 namespace jalritra.Lib.MathLib.Scalar.Vector
 {
 	/// <summary>
@@ -33,6 +35,20 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 		
 		// facility to parser
 		public virtual bool IsEntity{ get {return false;} }
+
+		// triple operands have no conversion map, they convert their own children
+		public void ConvertChilds(string conversionType){ first.ConvertChilds(conversionType); last.ConvertChilds(conversionType); }
+
+		/// <summary>
+		/// Same runtime type and operands equal in order, so a-b is not b-a.
+		/// </summary>
+		public virtual bool IsEqualTo(IExpression exp)
+		{
+			BiTripleOperator other = exp as BiTripleOperator;
+			return exp.GetType() == this.GetType() && other.first.IsEqualTo(first) && other.last.IsEqualTo(last);
+		}
+
+		public void CollectVariables(VariableManager vars, bool deep){ first.CollectVariables(vars, deep); last.CollectVariables(vars, deep); }
 	}
 
 	
@@ -52,6 +68,14 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 		public int Priority{get {return priority;} set {priority =value;}}
 		public bool IsConstant{ get {return sub.IsConstant;} }
 		public virtual bool IsEntity{ get {return false;} }
+
+		public void ConvertChilds(string conversionType){ sub.ConvertChilds(conversionType); }
+		public virtual bool IsEqualTo(IExpression exp)
+		{
+			SingleTripleOperator other = exp as SingleTripleOperator;
+			return exp.GetType() == this.GetType() && other.sub.IsEqualTo(sub);
+		}
+		public void CollectVariables(VariableManager vars, bool deep){ sub.CollectVariables(vars, deep); }
 	}
 
 	/// <summary>
@@ -79,6 +103,15 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 		public int Priority{get {return priority;} set {priority =value;}}
 		public bool IsConstant{ get {return triple.IsConstant && scalar.IsConstant;} }
 		public virtual bool IsEntity{ get {return false;} }
+
+		// the triple converts its own children, the scalar goes through the scalar map
+		public void ConvertChilds(string conversionType){ triple.ConvertChilds(conversionType); ScalarConversionMap.Convert(ref scalar, conversionType); }
+		public virtual bool IsEqualTo(IExpression exp)
+		{
+			TripleScalarOperator other = exp as TripleScalarOperator;
+			return exp.GetType() == this.GetType() && other.triple.IsEqualTo(triple) && other.scalar.IsEqualTo(scalar);
+		}
+		public void CollectVariables(VariableManager vars, bool deep){ triple.CollectVariables(vars, deep); scalar.CollectVariables(vars, deep); }
 	}
 
 

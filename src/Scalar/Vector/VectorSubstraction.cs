@@ -1,5 +1,6 @@
 namespace jalritra.Lib.MathLib.Scalar.Vector
 {
+	using Core;
 	using Parsing;
 	/// <summary>
 	/// Registered with the parser as an inner operator written "-", with 156.0 as its ranking value

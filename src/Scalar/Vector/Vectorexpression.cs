@@ -1,4 +1,5 @@
 using System;
+using jalritra.Lib.MathLib.Core;
 
 namespace jalritra.Lib.MathLib.Scalar.Vector
 {
@@ -148,5 +149,26 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
             // This returns a new vector and leaves this one unchanged.
             return new Vector3D(valX.BasicSimplify(), valY.BasicSimplify(), valZ.BasicSimplify());
         }
+
+		// each coordinate goes through the scalar conversion map
+		public void ConvertChilds(string conversionType)
+		{
+			ScalarConversionMap.Convert(ref valX, conversionType);
+			ScalarConversionMap.Convert(ref valY, conversionType);
+			ScalarConversionMap.Convert(ref valZ, conversionType);
+		}
+
+		public bool IsEqualTo(IExpression exp)
+		{
+			Vector3D other = exp as Vector3D;
+			return exp.GetType() == this.GetType() && other.valX.IsEqualTo(valX) && other.valY.IsEqualTo(valY) && other.valZ.IsEqualTo(valZ);
+		}
+
+		public void CollectVariables(VariableManager vars, bool deep)
+		{
+			valX.CollectVariables(vars, deep);
+			valY.CollectVariables(vars, deep);
+			valZ.CollectVariables(vars, deep);
+		}
 	}
 }
