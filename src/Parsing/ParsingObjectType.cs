@@ -22,6 +22,7 @@ namespace jalritra.Lib.MathLib.Parsing
         Seperator = 10,
         Complex = 11,
         Object = 12,
+        Vector = 13,
         Matrix = 14
     }
 }

@@ -1,3 +1,5 @@
+using jalritra.Lib.MathLib.Scalar.Matrix;
+
 namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 {
 	/// <summary>

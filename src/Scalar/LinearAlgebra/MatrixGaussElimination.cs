@@ -6,7 +6,7 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
     /// Represents the gaussian elimminatin operation on a Matrix
     /// </summary>
     [ParsingObject(ParsingObjectType.Function, 192.1, Character = "MatrixGauss")]
-    public class MatrixGaussElimination : SingleMatrixToMatrixOperator
+    public class MatrixGaussElimination : SingleMatrixToMatrixOperator, IMatrixExpression
     {
         /// <summary>
         /// Initializes a new Gaussian Elimination Matrix operator

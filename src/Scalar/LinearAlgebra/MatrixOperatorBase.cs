@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using jalritra.Lib.MathLib.Scalar.Matrix;
 
 namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 {
@@ -596,9 +597,29 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
             get;
         }
 
-        public abstract ScalarMatrix ExpressionMatrix
+        /// <summary>
+        /// Element (x, y) of the result, built from the operand on each access.
+        /// </summary>
+        public abstract IScalarExpression this[int x, int y]
         {
             get;
+        }
+
+        /// <summary>
+        /// The result expanded from the indexer into a LengthX by LengthY matrix.
+        /// </summary>
+        public virtual ScalarMatrix ExpressionMatrix
+        {
+            get
+            {
+                IScalarExpression[,] elements = new IScalarExpression[LengthX, LengthY];
+
+                for (int x = 0; x < LengthX; x++)
+                    for (int y = 0; y < LengthY; y++)
+                        elements[x, y] = this[x, y];
+
+                return new ScalarMatrix(elements);
+            }
         }
 
         protected SingleMatrixToMatrixOperator(IMatrixExpression sub)

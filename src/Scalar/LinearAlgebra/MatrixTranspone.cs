@@ -6,7 +6,7 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
     /// Represents an transpone operator between a Matrix and a Matrix
     /// </summary>
     [ParsingObject(ParsingObjectType.Function, 192.1, Character = "trans")]
-    public class MatrixTranspone : SingleMatrixToMatrixOperator
+    public class MatrixTranspone : SingleMatrixToMatrixOperator, IMatrixExpression
     {
         /// <summary>
         /// Initializes a new MatrixTranspone operator

@@ -1,6 +1,7 @@
 using jalritra.Lib.MathLib.Core;
 using jalritra.Lib.MathLib.Scalar.LinearAlgebra;
-using jalritra.Lib.MathLib.Scalar.Geometry;
+using jalritra.Lib.MathLib.Scalar.Vector;
+using jalritra.Lib.MathLib.Parsing;
 
 namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 {

@@ -1,6 +1,5 @@
 using jalritra.Lib.MathLib.Parsing;
 using jalritra.Lib.MathLib.Exceptions;
-using jalritra.Lib.MathLib.Algebra.Number;
 
 namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 {
