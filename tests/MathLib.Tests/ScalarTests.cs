@@ -176,6 +176,29 @@ namespace jalritra.Lib.MathLib.Tests
         }
 
         [Fact]
+        public void TrigonometricFunctionsFoldZeroAndFollowTheChainRule()
+        {
+            ScalarExpressionVariable x = X(0.5);
+            IScalarExpression twoX = new ScalarMultiplication(V(2), x);
+            Assert.Equal("0", new ScalarTrigSinus(V(0)).BasicSimplify().StringExpression);
+            Assert.Equal("1", new ScalarTrigCosinus(V(0)).BasicSimplify().StringExpression);
+            Assert.Equal("0", new ScalarHypSinus(V(0)).BasicSimplify().StringExpression);
+            Assert.Equal("1", new ScalarHypCosinus(V(0)).BasicSimplify().StringExpression);
+            Assert.Equal("sin(1)", new ScalarTrigSinus(V(1)).BasicSimplify().StringExpression);
+            Assert.Equal("-3", new ScalarNegative(new ScalarAddition(V(1), V(2))).BasicSimplify().StringExpression);
+            Assert.Equal("atan2(x,1)", new ScalarTrigArcTangens2(x, V(1)).BasicSimplify().StringExpression);
+
+            Assert.Equal(2 * Math.Cos(1), new ScalarTrigSinus(twoX).Differentiate(x).Calculate(), 12);
+            Assert.Equal(-2 * Math.Sin(1), new ScalarTrigCosinus(twoX).Differentiate(x).Calculate(), 12);
+            Assert.Equal(2 * Math.Cosh(1), new ScalarHypSinus(twoX).Differentiate(x).Calculate(), 12);
+            Assert.Equal(2 * Math.Sinh(1), new ScalarHypCosinus(twoX).Differentiate(x).Calculate(), 12);
+            Assert.Equal(-2, new ScalarNegative(twoX).Differentiate(x).Calculate(), 12);
+            // d/dx atan2(x, 1) = 1/(1+x^2); d/dx atan2(1, x) = -1/(1+x^2)
+            Assert.Equal(1 / 1.25, new ScalarTrigArcTangens2(x, V(1)).Differentiate(x).Calculate(), 12);
+            Assert.Equal(-1 / 1.25, new ScalarTrigArcTangens2(V(1), x).Differentiate(x).Calculate(), 12);
+        }
+
+        [Fact]
         public void EqualityAcceptsSwappedOperandsOnlyWhereTheOperationCommutes()
         {
             ScalarExpressionVariable x = new ScalarExpressionVariable("x", null);

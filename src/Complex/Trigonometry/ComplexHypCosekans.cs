@@ -1,4 +1,5 @@
 using jalritra.Lib.MathLib.Core;
+using jalritra.Lib.MathLib.Parsing;
 using jalritra.Lib.MathLib.Scalar;
 using jalritra.Lib.MathLib.Scalar.Trigonometry;
 
@@ -39,7 +40,7 @@ namespace jalritra.Lib.MathLib.Complex.Trigonometry
                     new ScalarRaiseToPower(new ScalarTrigSinus(sub.Imag), new ScalarExpressionValue(2)));
 
                 return new ScalarDivision(
-                    new ScalarNegative(new ScalarMultiplication(new ScalarHypCosinus(sub.Real), new ScalarHypSinus(sub.Imag))), temp);
+                    new ScalarNegative(new ScalarMultiplication(new ScalarHypCosinus(sub.Real), new ScalarTrigSinus(sub.Imag))), temp);
             }
         }
 

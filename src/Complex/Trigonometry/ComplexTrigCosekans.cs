@@ -1,4 +1,5 @@
 using jalritra.Lib.MathLib.Core;
+using jalritra.Lib.MathLib.Parsing;
 using jalritra.Lib.MathLib.Scalar;
 using jalritra.Lib.MathLib.Scalar.Trigonometry;
 
