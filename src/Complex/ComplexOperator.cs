@@ -4,13 +4,40 @@ using jalritra.Lib.MathLib.Scalar;
 namespace jalritra.Lib.MathLib.Complex
 {
     /// <summary>
-    /// Base for operators with one complex operand whose result is one complex number built from
+    /// What the three operator bases below share: the result is one complex number built from
     /// Real and Imag.
     /// </summary>
-    public abstract class SingleComplexToComplexOperator
+    public abstract class ComplexToComplexOperator
+    {
+        private int priority;
+
+        public int Priority { get { return priority; } set { priority = value; } }
+        public virtual bool IsEntity { get { return false; } }
+
+        #region IComplexExpression Methods
+        public abstract IScalarExpression Real { get; }
+        public abstract IScalarExpression Imag { get; }
+        /// <summary>
+        /// A new ScalarComplex is built on each access from the current Real and Imag.
+        /// </summary>
+        public virtual IComplexExpression ExpressionComplex { get { return new ScalarComplex(Real, Imag); } }
+        public virtual ValueComplex Calculate()
+        {
+            return ExpressionComplex.Calculate();
+        }
+        public virtual IComplexExpression BasicSimplify()
+        {
+            return ExpressionComplex.BasicSimplify();
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Base for operators with one complex operand whose result is one complex number.
+    /// </summary>
+    public abstract class SingleComplexToComplexOperator : ComplexToComplexOperator
     {
         protected IComplexExpression sub;
-        private int priority;
 
         protected SingleComplexToComplexOperator(IComplexExpression sub)
         {
@@ -18,9 +45,7 @@ namespace jalritra.Lib.MathLib.Complex
         }
 
         public IComplexExpression SubExpression { get { return sub; } set { sub = value; } }
-        public int Priority { get { return priority; } set { priority = value; } }
         public bool IsConstant { get { return sub.IsConstant; } }
-        public virtual bool IsEntity { get { return false; } }
 
         public void ConvertChilds(string conversionType)
         {
@@ -44,33 +69,15 @@ namespace jalritra.Lib.MathLib.Complex
         {
             sub.CollectVariables(vars, deep);
         }
-
-        #region IComplexExpression Methods
-        public abstract IScalarExpression Real { get; }
-        public abstract IScalarExpression Imag { get; }
-        /// <summary>
-        /// A new ScalarComplex is built on each access from the current Real and Imag.
-        /// </summary>
-        public virtual IComplexExpression ExpressionComplex { get { return new ScalarComplex(Real, Imag); } }
-        public virtual ValueComplex Calculate()
-        {
-            return ExpressionComplex.Calculate();
-        }
-        public virtual IComplexExpression BasicSimplify()
-        {
-            return ExpressionComplex.BasicSimplify();
-        }
-        #endregion
     }
 
     /// <summary>
     /// Base for operators over two complex operands whose result is one complex number.
     /// </summary>
-    public abstract class BiComplexToComplexOperator
+    public abstract class BiComplexToComplexOperator : ComplexToComplexOperator
     {
         protected IComplexExpression first;
         protected IComplexExpression last;
-        private int priority;
 
         protected BiComplexToComplexOperator(IComplexExpression first, IComplexExpression last)
         {
@@ -80,9 +87,7 @@ namespace jalritra.Lib.MathLib.Complex
 
         public IComplexExpression PreExpression { get { return first; } set { first = value; } }
         public IComplexExpression AfterExpression { get { return last; } set { last = value; } }
-        public int Priority { get { return priority; } set { priority = value; } }
         public bool IsConstant { get { return first.IsConstant && last.IsConstant; } }
-        public virtual bool IsEntity { get { return false; } }
 
         public void ConvertChilds(string conversionType)
         {
@@ -110,31 +115,16 @@ namespace jalritra.Lib.MathLib.Complex
             first.CollectVariables(vars, deep);
             last.CollectVariables(vars, deep);
         }
-
-        #region IComplexExpression Methods
-        public abstract IScalarExpression Real { get; }
-        public abstract IScalarExpression Imag { get; }
-        public virtual IComplexExpression ExpressionComplex { get { return new ScalarComplex(Real, Imag); } }
-        public virtual ValueComplex Calculate()
-        {
-            return ExpressionComplex.Calculate();
-        }
-        public virtual IComplexExpression BasicSimplify()
-        {
-            return ExpressionComplex.BasicSimplify();
-        }
-        #endregion
     }
 
     /// <summary>
     /// Base for operators over a scalar and a complex operand, scalar first, whose result is one
     /// complex number.
     /// </summary>
-    public abstract class ScalarComplexToComplexOperator
+    public abstract class ScalarComplexToComplexOperator : ComplexToComplexOperator
     {
         protected IScalarExpression scalar;
         protected IComplexExpression complex;
-        private int priority;
 
         protected ScalarComplexToComplexOperator(IScalarExpression scalar, IComplexExpression complex)
         {
@@ -144,9 +134,7 @@ namespace jalritra.Lib.MathLib.Complex
 
         public IScalarExpression ScalarExpression { get { return scalar; } set { scalar = value; } }
         public IComplexExpression ComplexExpression { get { return complex; } set { complex = value; } }
-        public int Priority { get { return priority; } set { priority = value; } }
         public bool IsConstant { get { return scalar.IsConstant && complex.IsConstant; } }
-        public virtual bool IsEntity { get { return false; } }
 
         public void ConvertChilds(string conversionType)
         {
@@ -172,19 +160,5 @@ namespace jalritra.Lib.MathLib.Complex
             scalar.CollectVariables(vars, deep);
             complex.CollectVariables(vars, deep);
         }
-
-        #region IComplexExpression Methods
-        public abstract IScalarExpression Real { get; }
-        public abstract IScalarExpression Imag { get; }
-        public virtual IComplexExpression ExpressionComplex { get { return new ScalarComplex(Real, Imag); } }
-        public virtual ValueComplex Calculate()
-        {
-            return ExpressionComplex.Calculate();
-        }
-        public virtual IComplexExpression BasicSimplify()
-        {
-            return ExpressionComplex.BasicSimplify();
-        }
-        #endregion
     }
 }
