@@ -44,7 +44,6 @@ namespace jalritra.Lib.MathLib.Complex
             this.sub = sub;
         }
 
-        public IComplexExpression SubExpression { get { return sub; } set { sub = value; } }
         public bool IsConstant { get { return sub.IsConstant; } }
 
         public void ConvertChilds(string conversionType)
@@ -85,8 +84,6 @@ namespace jalritra.Lib.MathLib.Complex
             this.last = last;
         }
 
-        public IComplexExpression PreExpression { get { return first; } set { first = value; } }
-        public IComplexExpression AfterExpression { get { return last; } set { last = value; } }
         public bool IsConstant { get { return first.IsConstant && last.IsConstant; } }
 
         public void ConvertChilds(string conversionType)
@@ -132,8 +129,6 @@ namespace jalritra.Lib.MathLib.Complex
             this.complex = complex;
         }
 
-        public IScalarExpression ScalarExpression { get { return scalar; } set { scalar = value; } }
-        public IComplexExpression ComplexExpression { get { return complex; } set { complex = value; } }
         public bool IsConstant { get { return scalar.IsConstant && complex.IsConstant; } }
 
         public void ConvertChilds(string conversionType)
