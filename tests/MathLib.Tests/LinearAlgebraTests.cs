@@ -123,16 +123,17 @@ namespace jalritra.Lib.MathLib.Tests
         }
 
         [Fact]
-        public void EqualityAcceptsSwappedOperandsOnlyInTheTwoOperandBases()
+        public void EqualityComparesOperandsInOrder()
         {
             ScalarMatrix a = Rows(new double[] { 1, 2 });
             ScalarMatrix b = Rows(new double[] { 3, 4 });
             ScalarVector u = Vec(ScalarExpressionValue.One);
             ScalarVector v = Vec(ScalarExpressionValue.Two);
-            Assert.True(new ElementSum(a, b).IsEqualTo(new ElementSum(b, a)));
-            Assert.False(new ElementSum(a, b).IsEqualTo(new ElementSum(a, a)));
-            Assert.True(new VectorPair(u, v).IsEqualTo(new VectorPair(v, u)));
-            Assert.False(new VectorPair(u, v).IsEqualTo(new VectorPair(u, u)));
+            // the bases cannot know that an operator commutes, so swapped operands are unequal
+            Assert.True(new ElementSum(a, b).IsEqualTo(new ElementSum(a, b)));
+            Assert.False(new ElementSum(a, b).IsEqualTo(new ElementSum(b, a)));
+            Assert.True(new VectorPair(u, v).IsEqualTo(new VectorPair(u, v)));
+            Assert.False(new VectorPair(u, v).IsEqualTo(new VectorPair(v, u)));
             Assert.True(new ScaledPair(a, b, ScalarExpressionValue.One).IsEqualTo(new ScaledPair(a, b, ScalarExpressionValue.One)));
             Assert.False(new ScaledPair(a, b, ScalarExpressionValue.One).IsEqualTo(new ScaledPair(b, a, ScalarExpressionValue.One)));
             Assert.False(new MatrixTranspone(a).IsEqualTo(new MatrixGaussElimination(a)));

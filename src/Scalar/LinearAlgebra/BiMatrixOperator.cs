@@ -32,9 +32,8 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 			if (exp.GetType() == this.GetType())
 			{
 				BiMatrixOperator other = exp as BiMatrixOperator;
-				// Operands are accepted in either order, so A op B equals B op A here, even where
-				// the operation itself would not commute.
-				if ((other.first.IsEqualTo(this.first) && other.last.IsEqualTo(this.last)) || (other.first.IsEqualTo(this.last) && other.last.IsEqualTo(this.first)))
+				// Operands are compared in order, since the operation need not commute.
+				if (other.first.IsEqualTo(this.first) && other.last.IsEqualTo(this.last))
 				{
 					return true;
 				}

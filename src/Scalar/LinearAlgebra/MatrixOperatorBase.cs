@@ -305,10 +305,8 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
             {
                 BiVectorOperator op = exp as BiVectorOperator;
 
-                // Operands are compared in both orders, so a op b equals b op a for every operator
-                // built on this base. && binds tighter than ||, so each pair of checks is one
-                // alternative.
-                if (op.first.IsEqualTo(first) && op.last.IsEqualTo(last) || op.first.IsEqualTo(last) && op.last.IsEqualTo(first))
+                // Operands are compared in order, since the operation need not commute.
+                if (op.first.IsEqualTo(first) && op.last.IsEqualTo(last))
                     return true;
             }
             return false;

@@ -36,7 +36,7 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 			if (exp.GetType() == this.GetType())
 			{
 				ScalarBiMatrixOperator other = exp as ScalarBiMatrixOperator;
-				// Unlike BiMatrixOperator, the matrices are compared in order only, so swapping
+				// As in BiMatrixOperator, the matrices are compared in order only, so swapping
 				// them gives inequality.
 				if (other.first.IsEqualTo(this.first) && other.last.IsEqualTo(this.last) && other.scalar.IsEqualTo(this.scalar))
 				{
