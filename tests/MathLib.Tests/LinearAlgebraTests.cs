@@ -132,8 +132,10 @@ namespace jalritra.Lib.MathLib.Tests
             // the bases cannot know that an operator commutes, so swapped operands are unequal
             Assert.True(new ElementSum(a, b).IsEqualTo(new ElementSum(a, b)));
             Assert.False(new ElementSum(a, b).IsEqualTo(new ElementSum(b, a)));
+            Assert.False(new ElementSum(a, b).IsEqualTo(new ElementSum(a, a)));
             Assert.True(new VectorPair(u, v).IsEqualTo(new VectorPair(u, v)));
             Assert.False(new VectorPair(u, v).IsEqualTo(new VectorPair(v, u)));
+            Assert.False(new VectorPair(u, v).IsEqualTo(new VectorPair(u, u)));
             Assert.True(new ScaledPair(a, b, ScalarExpressionValue.One).IsEqualTo(new ScaledPair(a, b, ScalarExpressionValue.One)));
             Assert.False(new ScaledPair(a, b, ScalarExpressionValue.One).IsEqualTo(new ScaledPair(b, a, ScalarExpressionValue.One)));
             Assert.False(new MatrixTranspone(a).IsEqualTo(new MatrixGaussElimination(a)));
