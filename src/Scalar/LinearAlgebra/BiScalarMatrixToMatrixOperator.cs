@@ -23,29 +23,17 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 			ScalarMatrix matrix = this.ExpressionMatrix;
 			// Dimensions come from ExpressionMatrix, not from LengthX and LengthY; a 2 by 3 matrix
 			// gives a 2 by 3 result.
-			IScalarExpression[,] expressions = new IScalarExpression[(int) (matrix.LengthX - 1) + 1, (int) (matrix.LengthY - 1) + 1];
-			int num3 = matrix.LengthX - 1;
-			checked
+			IScalarExpression[,] expressions = new IScalarExpression[matrix.LengthX, matrix.LengthY];
+			for (int x = 0; x < matrix.LengthX; x++)
 			{
-				int num;
-				int num5 = num3;
-				num = 0;
-				while (num <= num5)
+				for (int y = 0; y < matrix.LengthY; y++)
 				{
-					int num2;
-					int num6 = matrix.LengthY - 1;
-					num2 = 0;
-					while (num2 <= num6)
-					{
-						// First index runs over LengthX and second over LengthY, matching the
-						// indexer order matrix[x, y].
-						expressions[num, num2] = matrix[num, num2].BasicSimplify();
-						num2++;
-					}
-					num++;
+					// First index runs over LengthX and second over LengthY, matching the
+					// indexer order matrix[x, y].
+					expressions[x, y] = matrix[x, y].BasicSimplify();
 				}
-				return new ScalarMatrix(expressions);
 			}
+			return new ScalarMatrix(expressions);
 		}
 
 		/// <summary>
@@ -54,20 +42,12 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 		public virtual IVectorExpression GetRowVector(int y)
 		{
 			ScalarMatrix matrix = this.ExpressionMatrix;
-			IScalarExpression[] expressions = new IScalarExpression[(int) (this.LengthX - 1) + 1];
-			int num3 = this.LengthX - 1;
-			checked
+			IScalarExpression[] expressions = new IScalarExpression[this.LengthX];
+			for (int x = 0; x < this.LengthX; x++)
 			{
-				int num;
-				int num5 = num3;
-				num = 0;
-				while (num <= num5)
-				{
-					expressions[num] = matrix[num, y];
-					num++;
-				}
-				return new ScalarVector(expressions);
+				expressions[x] = matrix[x, y];
 			}
+			return new ScalarVector(expressions);
 		}
 
 		/// <summary>
@@ -76,20 +56,12 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 		public virtual IVectorExpression GetColumnVector(int x)
 		{
 			ScalarMatrix matrix = this.ExpressionMatrix;
-			IScalarExpression[] expressions = new IScalarExpression[(int) (this.LengthY - 1) + 1];
-			int num3 = this.LengthY - 1;
-			checked
+			IScalarExpression[] expressions = new IScalarExpression[this.LengthY];
+			for (int y = 0; y < this.LengthY; y++)
 			{
-				int num;
-				int num5 = num3;
-				num = 0;
-				while (num <= num5)
-				{
-					expressions[num] = matrix[x, num];
-					num++;
-				}
-				return new ScalarVector(expressions);
+				expressions[y] = matrix[x, y];
 			}
+			return new ScalarVector(expressions);
 		}
 
 		// Properties

@@ -19,30 +19,22 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 		public virtual IVectorExpression BasicSimplify()
 		{
 			ScalarVector vector = this.ExpressionVector;
-			// Array size is Length - 1 + 1, so a vector of length 3 gives three slots and a length
-			// of 0 gives an empty array.
-			IScalarExpression[] expressions = new IScalarExpression[(int) (vector.Length - 1) + 1];
-			int num = vector.Length - 1;
-			checked
+			// The array has Length slots, so a vector of length 3 gives three slots and a length of
+			// 0 gives an empty array.
+			IScalarExpression[] expressions = new IScalarExpression[vector.Length];
+			for (int i = 0; i < vector.Length; i++)
 			{
-				int num2;
-				int num3 = num;
-				num2 = 0;
-				while (num2 <= num3)
-				{
-					// Each element is simplified on its own; the operator itself is not kept in
-					// the result.
-					expressions[num2] = vector[num2].BasicSimplify();
-					num2++;
-				}
-				return new ScalarVector(expressions);
+				// Each element is simplified on its own; the operator itself is not kept in
+				// the result.
+				expressions[i] = vector[i].BasicSimplify();
 			}
+			return new ScalarVector(expressions);
 		}
 
 		public virtual IMatrixExpression ToMatrix()
 		{
 			// Wraps the vector as the single entry of a one-entry matrix.
-			IVectorExpression[] expressions = new IVectorExpression[0 + 1];
+			IVectorExpression[] expressions = new IVectorExpression[1];
 			expressions[0] = this.ExpressionVector;
 			return new ScalarMatrix(expressions);
 		}

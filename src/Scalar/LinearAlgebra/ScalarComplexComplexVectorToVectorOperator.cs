@@ -23,29 +23,21 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
 		public virtual IVectorExpression BasicSimplify()
 		{
 			ScalarVector vector = this.ExpressionVector;
-			// Length - 1 + 1 equals Length; a length of 4 gives indices 0 to 3.
-			IScalarExpression[] expressions = new IScalarExpression[(int) (vector.Length - 1) + 1];
-			int num = vector.Length - 1;
-			checked
+			// A length of 4 gives indices 0 to 3.
+			IScalarExpression[] expressions = new IScalarExpression[vector.Length];
+			for (int i = 0; i < vector.Length; i++)
 			{
-				int num2;
-				int num3 = num;
-				num2 = 0;
-				while (num2 <= num3)
-				{
-					// Elements are simplified one at a time into a new vector; the source vector
-					// is not changed.
-					expressions[num2] = vector[num2].BasicSimplify();
-					num2++;
-				}
-				return new ScalarVector(expressions);
+				// Elements are simplified one at a time into a new vector; the source vector
+				// is not changed.
+				expressions[i] = vector[i].BasicSimplify();
 			}
+			return new ScalarVector(expressions);
 		}
 
 		public virtual IMatrixExpression ToMatrix()
 		{
 			// The vector becomes the one entry of the matrix it is wrapped in.
-			IVectorExpression[] expressions = new IVectorExpression[0 + 1];
+			IVectorExpression[] expressions = new IVectorExpression[1];
 			expressions[0] = this.ExpressionVector;
 			return new ScalarMatrix(expressions);
 		}
