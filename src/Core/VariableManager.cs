@@ -43,7 +43,7 @@ namespace jalritra.Lib.MathLib.Core
 			else
 			{
 				// Missing variables start with the value one.
-				ScalarExpressionVariable ret = new ScalarExpressionVariable(name, new ScalarExpressionValue(1d));
+				ScalarExpressionVariable ret = new ScalarExpressionVariable(name, ScalarExpressionValue.One);
 				hd.Add(ret.VariableName, ret);
 				return ret;
 			}

@@ -18,8 +18,8 @@ namespace jalritra.Lib.MathLib.Complex.Trigonometry
             get
             {
                 // Denominator sin²(Re) + sinh²(Im). It is zero at multiples of π on the real axis.
-                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigSinus(sub.Real), new ScalarExpressionValue(2)),
-                    new ScalarRaiseToPower(new ScalarHypSinus(sub.Imag), new ScalarExpressionValue(2)));
+                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigSinus(sub.Real), ScalarExpressionValue.Two),
+                    new ScalarRaiseToPower(new ScalarHypSinus(sub.Imag), ScalarExpressionValue.Two));
 
                 // Real part: sin(Re)·cosh(Im) / denom. With Im = 0 this is 1/sin x.
                 return new ScalarDivision(
@@ -31,8 +31,8 @@ namespace jalritra.Lib.MathLib.Complex.Trigonometry
         {
             get
             {
-                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigSinus(sub.Real), new ScalarExpressionValue(2)),
-                    new ScalarRaiseToPower(new ScalarHypSinus(sub.Imag), new ScalarExpressionValue(2)));
+                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigSinus(sub.Real), ScalarExpressionValue.Two),
+                    new ScalarRaiseToPower(new ScalarHypSinus(sub.Imag), ScalarExpressionValue.Two));
 
                 // Imaginary part: −cos(Re)·sinh(Im) / denom. The sign comes from conjugating sin z
                 // = sin x cosh y + i cos x sinh y.

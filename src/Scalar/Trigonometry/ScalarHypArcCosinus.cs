@@ -51,7 +51,7 @@ namespace jalritra.Lib.MathLib.Scalar.Trigonometry
         public IScalarExpression Differentiate(ScalarExpressionVariable var)
         {
             // d/dx acosh(u) = u' / sqrt(u^2 - 1), with the -1 placed first in the sum.
-            return new ScalarDivision(sub.Differentiate(var), new ScalarRoot(new ScalarAddition(new ScalarExpressionValue(-1), new ScalarRaiseToPower(sub, new ScalarExpressionValue(2))), new ScalarExpressionValue(2)));
+            return new ScalarDivision(sub.Differentiate(var), new ScalarRoot(new ScalarAddition(new ScalarExpressionValue(-1), new ScalarRaiseToPower(sub, ScalarExpressionValue.Two)), ScalarExpressionValue.Two));
         }
 
         #endregion

@@ -52,7 +52,7 @@ namespace jalritra.Lib.MathLib.Scalar.Trigonometry
         public IScalarExpression Differentiate(ScalarExpressionVariable var)
         {
             // d/dx asinh(u) = u' / sqrt(1 + u^2).
-            return new ScalarDivision(sub.Differentiate(var), new ScalarRoot(new ScalarAddition(new ScalarExpressionValue(1), new ScalarRaiseToPower(sub, new ScalarExpressionValue(2))), new ScalarExpressionValue(2)));
+            return new ScalarDivision(sub.Differentiate(var), new ScalarRoot(new ScalarAddition(ScalarExpressionValue.One, new ScalarRaiseToPower(sub, ScalarExpressionValue.Two)), ScalarExpressionValue.Two));
         }
 
         #endregion

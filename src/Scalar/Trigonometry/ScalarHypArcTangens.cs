@@ -51,7 +51,7 @@ namespace jalritra.Lib.MathLib.Scalar.Trigonometry
         public IScalarExpression Differentiate(ScalarExpressionVariable var)
         {
             // d/dx atanh(u) = u' / (1 - u^2).
-            return new ScalarDivision(sub.Differentiate(var), new ScalarSubstraction(new ScalarExpressionValue(1), new ScalarRaiseToPower(sub, new ScalarExpressionValue(2))));
+            return new ScalarDivision(sub.Differentiate(var), new ScalarSubstraction(ScalarExpressionValue.One, new ScalarRaiseToPower(sub, ScalarExpressionValue.Two)));
         }
 
         #endregion

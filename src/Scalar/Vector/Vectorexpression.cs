@@ -53,9 +53,9 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 		{
 			// The default vector is (1,1,1), not the origin. Use ZeroVector or OriginVector for
 			// zero.
-			valX = new ScalarExpressionValue(1);
-			valY = new ScalarExpressionValue(1);
-			valZ = new ScalarExpressionValue(1);
+			valX = ScalarExpressionValue.One;
+			valY = ScalarExpressionValue.One;
+			valZ = ScalarExpressionValue.One;
 		}
 
 		// serveral static values, for ease of use
@@ -65,7 +65,7 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 			{
 				// One zero node is shared by all three coordinates. A fresh vector is built on
 				// each access, so callers may replace its coordinates freely.
-				IScalarExpression z = new ScalarExpressionValue(0);
+				IScalarExpression z = ScalarExpressionValue.Zero;
 				return new Vector3D(z,z,z);
 			}
 		}
@@ -76,7 +76,7 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 			get
 			{
 				// This builds exactly the same value as OriginVector.
-				IScalarExpression z = new ScalarExpressionValue(0);
+				IScalarExpression z = ScalarExpressionValue.Zero;
 				return new Vector3D(z,z,z);
 			}
 		}
@@ -86,8 +86,8 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 		{
 			get
 			{
-				IScalarExpression x = new ScalarExpressionValue(1);
-				IScalarExpression z = new ScalarExpressionValue(0);
+				IScalarExpression x = ScalarExpressionValue.One;
+				IScalarExpression z = ScalarExpressionValue.Zero;
 				return new Vector3D(x,z,z);
 			}
 		}
@@ -97,8 +97,8 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 		{
 			get
 			{
-				IScalarExpression y = new ScalarExpressionValue(1);
-				IScalarExpression z = new ScalarExpressionValue(0);
+				IScalarExpression y = ScalarExpressionValue.One;
+				IScalarExpression z = ScalarExpressionValue.Zero;
 				return new Vector3D(z,y,z);
 			}
 		}
@@ -108,8 +108,8 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 		{
 			get
 			{
-				IScalarExpression z = new ScalarExpressionValue(1);
-				IScalarExpression zero = new ScalarExpressionValue(0);
+				IScalarExpression z = ScalarExpressionValue.One;
+				IScalarExpression zero = ScalarExpressionValue.Zero;
 				return new Vector3D(zero,zero,z);
 			}
 		}
