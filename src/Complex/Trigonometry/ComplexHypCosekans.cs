@@ -20,13 +20,13 @@ namespace jalritra.Lib.MathLib.Complex.Trigonometry
             {
                 // Shared denominator sinh²(Re) + sin²(Im). It is zero where sinh of the argument
                 // is zero, e.g. at 0 or iπ, so the division is undefined there.
-                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarHypSinus(sub.Real), ScalarExpressionValue.Two),
+                ScalarAddition denominator = new ScalarAddition(new ScalarRaiseToPower(new ScalarHypSinus(sub.Real), ScalarExpressionValue.Two),
                     new ScalarRaiseToPower(new ScalarTrigSinus(sub.Imag), ScalarExpressionValue.Two));
 
                 // Real part: sinh(Re)·cos(Im) over the denominator. With Im = 0 this is sinh x /
                 // sinh² x = 1/sinh x.
                 return new ScalarDivision(
-                    new ScalarMultiplication(new ScalarHypSinus(sub.Real), new ScalarTrigCosinus(sub.Imag)), temp);
+                    new ScalarMultiplication(new ScalarHypSinus(sub.Real), new ScalarTrigCosinus(sub.Imag)), denominator);
             }
         }
 
@@ -36,11 +36,11 @@ namespace jalritra.Lib.MathLib.Complex.Trigonometry
             {
                 // Same denominator as Real. It is rebuilt here because each getter returns an
                 // independent tree.
-                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarHypSinus(sub.Real), ScalarExpressionValue.Two),
+                ScalarAddition denominator = new ScalarAddition(new ScalarRaiseToPower(new ScalarHypSinus(sub.Real), ScalarExpressionValue.Two),
                     new ScalarRaiseToPower(new ScalarTrigSinus(sub.Imag), ScalarExpressionValue.Two));
 
                 return new ScalarDivision(
-                    new ScalarNegative(new ScalarMultiplication(new ScalarHypCosinus(sub.Real), new ScalarTrigSinus(sub.Imag))), temp);
+                    new ScalarNegative(new ScalarMultiplication(new ScalarHypCosinus(sub.Real), new ScalarTrigSinus(sub.Imag))), denominator);
             }
         }
 

@@ -18,12 +18,12 @@ namespace jalritra.Lib.MathLib.Complex.Trigonometry
             get
             {
                 // Denominator sin²(Re) + sinh²(Im). It is zero at multiples of π on the real axis.
-                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigSinus(sub.Real), ScalarExpressionValue.Two),
+                ScalarAddition denominator = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigSinus(sub.Real), ScalarExpressionValue.Two),
                     new ScalarRaiseToPower(new ScalarHypSinus(sub.Imag), ScalarExpressionValue.Two));
 
                 // Real part: sin(Re)·cosh(Im) / denom. With Im = 0 this is 1/sin x.
                 return new ScalarDivision(
-                    new ScalarMultiplication(new ScalarTrigSinus(sub.Real), new ScalarHypCosinus(sub.Imag)), temp);
+                    new ScalarMultiplication(new ScalarTrigSinus(sub.Real), new ScalarHypCosinus(sub.Imag)), denominator);
             }
         }
 
@@ -31,13 +31,13 @@ namespace jalritra.Lib.MathLib.Complex.Trigonometry
         {
             get
             {
-                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigSinus(sub.Real), ScalarExpressionValue.Two),
+                ScalarAddition denominator = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigSinus(sub.Real), ScalarExpressionValue.Two),
                     new ScalarRaiseToPower(new ScalarHypSinus(sub.Imag), ScalarExpressionValue.Two));
 
                 // Imaginary part: −cos(Re)·sinh(Im) / denom. The sign comes from conjugating sin z
                 // = sin x cosh y + i cos x sinh y.
                 return new ScalarDivision(
-                    new ScalarNegative(new ScalarMultiplication(new ScalarTrigCosinus(sub.Real), new ScalarHypSinus(sub.Imag))), temp);
+                    new ScalarNegative(new ScalarMultiplication(new ScalarTrigCosinus(sub.Real), new ScalarHypSinus(sub.Imag))), denominator);
             }
         }
 

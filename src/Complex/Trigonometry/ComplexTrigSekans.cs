@@ -18,12 +18,12 @@ namespace jalritra.Lib.MathLib.Complex.Trigonometry
             get
             {
                 // Denominator cos²(Re) + sinh²(Im). It is zero only where cos z = 0, e.g. at π/2.
-                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigCosinus(sub.Real), ScalarExpressionValue.Two),
+                ScalarAddition denominator = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigCosinus(sub.Real), ScalarExpressionValue.Two),
                     new ScalarRaiseToPower(new ScalarHypSinus(sub.Imag), ScalarExpressionValue.Two));
 
                 // Real part: cos(Re)·cosh(Im) / denom. With Im = 0 it reduces to 1/cos x.
                 return new ScalarDivision(
-                    new ScalarMultiplication(new ScalarTrigCosinus(sub.Real), new ScalarHypCosinus(sub.Imag)), temp);
+                    new ScalarMultiplication(new ScalarTrigCosinus(sub.Real), new ScalarHypCosinus(sub.Imag)), denominator);
             }
         }
 
@@ -31,13 +31,13 @@ namespace jalritra.Lib.MathLib.Complex.Trigonometry
         {
             get
             {
-                ScalarAddition temp = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigCosinus(sub.Real), ScalarExpressionValue.Two),
+                ScalarAddition denominator = new ScalarAddition(new ScalarRaiseToPower(new ScalarTrigCosinus(sub.Real), ScalarExpressionValue.Two),
                     new ScalarRaiseToPower(new ScalarHypSinus(sub.Imag), ScalarExpressionValue.Two));
 
                 // Imaginary part: sin(Re)·sinh(Im) / denom. It is positive because 1/cos z
                 // conjugates the −sin·sinh term of cos z.
                 return new ScalarDivision(
-                    new ScalarMultiplication(new ScalarTrigSinus(sub.Real), new ScalarHypSinus(sub.Imag)), temp);
+                    new ScalarMultiplication(new ScalarTrigSinus(sub.Real), new ScalarHypSinus(sub.Imag)), denominator);
             }
         }
 
