@@ -1,13 +1,12 @@
 namespace jalritra.Lib.MathLib.Scalar.Vector
 {
-	using Core;
 	using Parsing;
 	/// <summary>
 	/// Registered with the parser as an inner operator written "-", with 156.0 as its ranking value
 	/// among operators.
 	/// </summary>
 	[ParsingObject(ParsingObjectType.InnerOperator, 156.0, Character = "-")]
-	public class VectorSubstraction : BiTripleOperator, ITripleExpression, IExpression
+	public class VectorSubstraction : BiTripleOperator, ITripleExpression
 	{
 		public IScalarExpression ExpressionX
 		{
@@ -48,13 +47,13 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 		{
 			// Both operands are always calculated, first then last, before any component is
 			// subtracted.
-			ValueTriple valueTriple = this.first.Calculate();
-			ValueTriple valueTriple2 = this.last.Calculate();
+			ValueTriple v1 = this.first.Calculate();
+			ValueTriple v2 = this.last.Calculate();
 			return new ValueTriple
 			{
-				X = valueTriple.X - valueTriple2.X,
-				Y = valueTriple.Y - valueTriple2.Y,
-				Z = valueTriple.Z - valueTriple2.Z
+				X = v1.X - v2.X,
+				Y = v1.Y - v2.Y,
+				Z = v1.Z - v2.Z
 			};
 		}
 		public string StringExpression
@@ -63,14 +62,7 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
 			{
 				// Always parenthesised so the text keeps its grouping when nested inside another
 				// expression.
-				return string.Concat(new string[]
-				{
-					"(",
-					this.first.StringExpression,
-					"-",
-					this.last.StringExpression,
-					")"
-				});
+				return "(" + this.first.StringExpression + "-" + this.last.StringExpression + ")";
 			}
 		}
 		public ITripleExpression BasicSimplify()
