@@ -224,7 +224,7 @@ namespace jalritra.Lib.MathLib.Scalar.LinearAlgebra
     }
 
     /// <summary>
-    /// Base for operators over two vectors. Equality ignores operand order.
+    /// Base for operators over two vectors. Equality compares the operands in order.
     /// </summary>
     public abstract class BiVectorOperator
     {
