@@ -169,12 +169,12 @@ namespace jalritra.Lib.MathLib.Scalar.Vector
         public ValueTriple Calculate()
 		{
 			// (1,2,3) stretched by 2 gives (2,4,6).
-			ValueTriple sec = triple.Calculate();
+			ValueTriple v = triple.Calculate();
 			double s = scalar.Calculate();
 			ValueTriple res;
-			res.X = sec.X * s;
-			res.Y = sec.Y * s;
-			res.Z = sec.Z * s;
+			res.X = v.X * s;
+			res.Y = v.Y * s;
+			res.Z = v.Z * s;
 			return res;
 		}
 
